@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using Android.App;
+using Android.Content;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+using Android.Webkit;
+using Android.Widget;
+using Android.OS;
+
+using System.Xml.Linq;
+
+namespace CyleZa
+{
+	[Activity(Label = "VestigingenActivity")]
+	public class VestigingenActivity : Fragment
+	{
+		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+		{
+			base.OnCreateView(inflater, container, savedInstanceState);
+
+			var view = inflater.Inflate(Resource.Layout.VestigingenLayout, container, false);
+
+			return view;
+		}
+
+		public override void OnStart()
+		{
+			base.OnStart();
+			LoadData();
+		}
+
+		public void LoadData()
+		{
+			XDocument doc = null;
+			try
+			{
+				doc = XDocument.Load("http://www.evsavan.example/app_advocaten.aspx");
+			}
+			catch (Exception ex) { }
+			if (doc == null)
+				return;
+			var vestigingen =
+				 from l in doc.Descendants("vestiging")
+				 select new Vestiging
+				 {
+					 Foto = l.Element("foto").Value,
+					 Naam = l.Element("locatie").Value,
+					 Advocaten = (from a in l.Descendants("advocaat")
+								  select new Advocaat
+								  {
+									  Naam = a.Element("naam") != null ? a.Element("naam").Value : string.Empty,
+									  Title = a.Element("titel") != null ? a.Element("titel").Value : string.Empty,
+									  Telefoon = a.Element("telefoonnummer") != null ? a.Element("telefoonnummer").Value : string.Empty,
+									  Email = a.Element("email") != null ? a.Element("email").Value : string.Empty,
+									  FotoKlein = a.Element("foto_klein") != null ? a.Element("foto_klein").Value : string.Empty,
+									  FotoGroot = a.Element("foto_groot") != null ? a.Element("foto_groot").Value : string.Empty,
+									  Biografie = a.Element("content") != null ? a.Element("content").Value : string.Empty
+								  }).ToList()
+				 };
+
+			var lcVestigingen = vestigingen.ToList();
+
+			foreach (var vestiging in lcVestigingen)
+			{
+				for (int i = vestiging.Advocaten.Count - 1; i >= 0; i--)
+				{
+					var advocaat = vestiging.Advocaten[i];
+					if (String.IsNullOrEmpty(advocaat.Naam))
+						vestiging.Advocaten.Remove(advocaat);
+				}
+			}
+
+			DataHelper.I.Vestigingen = lcVestigingen;
+
+			var listAdapter = new VestigingListAdapter(this.Activity, lcVestigingen);
+
+			ListView listview = View.FindViewById<ListView>(Resource.Id.listView1);;
+			listview.Adapter = listAdapter;
+			listview.TextFilterEnabled = true;
+
+			listview.ItemClick += (sender, e) =>
+			{
+				var selVestiging = listAdapter.GetItemAtPosition(e.Position);
+
+				Intent intent = new Intent(this.Activity, typeof(AdvocatenActivity));
+				intent.PutExtra("vestiging", selVestiging.Naam);
+				this.StartActivity(intent);
+			};
+		}
+	}
+}
