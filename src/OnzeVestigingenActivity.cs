@@ -1,7 +1,6 @@
 using System.IO;
 using Android.App;
 using Android.Content;
-using Android.Runtime;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;

@@ -4,8 +4,6 @@ using System.Linq;
 
 using Android.App;
 using Android.Content;
-using Android.Runtime;
-using Android.Util;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;

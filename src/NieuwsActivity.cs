@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+
+using Android.App;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+using Android.OS;
+
+using System.Xml.Linq;
+
+namespace CyleZa
+{
+	[Activity(Label = "NieuwsActivity")]
+	public class NieuwsActivity : Fragment
+	{
+		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+		{
+			base.OnCreateView(inflater, container, savedInstanceState);
+
+			var view = inflater.Inflate(Resource.Layout.NieuwsLayout, container, false);
+
+			return view;
+		}
+
+		public override void OnStart()
+		{
+			base.OnStart();
+			LoadData();
+		}
+
+		public void LoadData()
+		{
+			XDocument doc = null;
+			try
+			{
+				doc = XDocument.Load("http://www.lawoffice.example/app_nieuws.aspx");
+			}
+			catch (Exception ex) { }
+			if (doc == null)
+				return;
+			var nieuwsItems =
+				 (from l in doc.Descendants("item")
+				 select new NieuwsItem
+				 {
+					 Titel = l.Element("title").Value,
+					 Inhoud = l.Element("description").Value,
+					 Datum = l.Element("pubDate").Value
+				 }).ToList();
+
+			var listAdapter = new NieuwsListAdapter(this.Activity, nieuwsItems);
+
+			ListView listview = View.FindViewById<ListView>(Resource.Id.listView1);
+			listview.Adapter = listAdapter;
+
+			listview.ItemClick += (sender, e) =>
+			{
+				var item = listAdapter.GetItemAtPosition(e.Position);
+
+				Intent intent = new Intent(this.Activity, typeof(NieuwsDetailActivity));
+				intent.PutExtra("title", item.Titel);
+				intent.PutExtra("content", item.Inhoud);
+				intent.PutExtra("date", item.Datum);
+				this.StartActivity(intent);
+			};
+		}
+	}
+}
