@@ -13,7 +13,7 @@ namespace Android
     public static class Device
     {
         // stands for the UI thread: each command and each RunOnUiThread runs under it
-        public static readonly object Ui = new object();
+        internal static readonly object Ui = new object();
         static readonly List<Activity> backStack = new();
         static System.Type resource;
         internal static string AppDir;

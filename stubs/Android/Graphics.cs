@@ -24,8 +24,8 @@ namespace Android.Graphics.Drawables
 
     public class BitmapDrawable : Drawable
     {
+        internal readonly Bitmap Bitmap;
         public BitmapDrawable(Bitmap bitmap) => Bitmap = bitmap;
-        public Bitmap Bitmap { get; }
     }
 }
 

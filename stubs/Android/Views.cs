@@ -184,7 +184,7 @@ namespace Android.Widget
         internal void PerformItemClick(int position) => ItemClick?.Invoke(this, new ItemClickEventArgs { Position = position });
     }
 
-    public enum ToastLength { Short, Long }
+    public enum ToastLength { Short }
 
     public class Toast
     {
