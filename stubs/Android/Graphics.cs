@@ -47,6 +47,11 @@ namespace Java.Net
 
         public URL(string spec) => this.spec = spec;
 
-        public Stream OpenStream() => new MemoryStream(http.GetByteArrayAsync(spec).GetAwaiter().GetResult());
+        public Stream OpenStream()
+        {
+            var response = http.Send(new HttpRequestMessage(HttpMethod.Get, spec));
+            response.EnsureSuccessStatusCode();
+            return response.Content.ReadAsStream();
+        }
     }
 }
