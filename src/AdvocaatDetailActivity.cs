@@ -87,7 +87,8 @@ namespace CyleZa
 					Bitmap bitmap = null;
 					try
 					{
-						bitmap = BitmapFactory.DecodeStream(new Java.Net.URL(img).OpenStream());
+						using (var stream = new Java.Net.URL(img).OpenStream())
+							bitmap = BitmapFactory.DecodeStream(stream);
 					}
 					catch (Exception ex) { }
 					//Set imageview content in main thread

@@ -58,12 +58,14 @@ namespace CyleZa
 
                 lblNaam.Text = item.Naam;
                 lblTitle.Text = item.Title;
+                image.SetImageDrawable(null);
                 ThreadPool.QueueUserWorkItem(o =>
                 {
                     Bitmap bitmap = null;
                     try
                     {
-                        bitmap = BitmapFactory.DecodeStream(new Java.Net.URL(item.FotoKlein.Replace(" ", "%20")).OpenStream());
+                        using (var stream = new Java.Net.URL(item.FotoKlein.Replace(" ", "%20")).OpenStream())
+                            bitmap = BitmapFactory.DecodeStream(stream);
                     }
                     catch (Exception)
                     { 
@@ -71,7 +73,7 @@ namespace CyleZa
                     }
                     context.RunOnUiThread(() =>
                     {
-                        if (bitmap != null)
+                        if (bitmap != null && (int)view.Tag == position)
                         {
                             image.SetImageDrawable(new BitmapDrawable(bitmap));
                         }

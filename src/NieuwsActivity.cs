@@ -7,6 +7,7 @@ using Android.Views;
 using Android.Widget;
 using Android.OS;
 
+using System.Threading;
 using System.Xml.Linq;
 
 namespace CyleZa
@@ -14,6 +15,8 @@ namespace CyleZa
 	[Activity(Label = "NieuwsActivity")]
 	public class NieuwsActivity : Fragment
 	{
+		EventHandler<AdapterView.ItemClickEventArgs> itemClick;
+
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			base.OnCreateView(inflater, container, savedInstanceState);
@@ -26,7 +29,7 @@ namespace CyleZa
 		public override void OnStart()
 		{
 			base.OnStart();
-			LoadData();
+			new Thread(LoadData).Start();
 		}
 
 		public void LoadData()
@@ -37,7 +40,8 @@ namespace CyleZa
 				doc = XDocument.Load("http://www.lawoffice.example/app_nieuws.aspx");
 			}
 			catch (Exception ex) { }
-			if (doc == null)
+			Activity activity = this.Activity;
+			if (doc == null || activity == null)
 				return;
 			var nieuwsItems =
 				 (from l in doc.Descendants("item")
@@ -48,21 +52,25 @@ namespace CyleZa
 					 Datum = l.Element("pubDate").Value
 				 }).ToList();
 
-			var listAdapter = new NieuwsListAdapter(this.Activity, nieuwsItems);
-
-			ListView listview = View.FindViewById<ListView>(Resource.Id.listView1);
-			listview.Adapter = listAdapter;
-
-			listview.ItemClick += (sender, e) =>
+			activity.RunOnUiThread(() =>
 			{
-				var item = listAdapter.GetItemAtPosition(e.Position);
+				var listAdapter = new NieuwsListAdapter(activity, nieuwsItems);
 
-				Intent intent = new Intent(this.Activity, typeof(NieuwsDetailActivity));
-				intent.PutExtra("title", item.Titel);
-				intent.PutExtra("content", item.Inhoud);
-				intent.PutExtra("date", item.Datum);
-				this.StartActivity(intent);
-			};
+				ListView listview = View.FindViewById<ListView>(Resource.Id.listView1);
+				listview.Adapter = listAdapter;
+
+				listview.ItemClick -= itemClick;
+				listview.ItemClick += itemClick = (sender, e) =>
+				{
+					var item = listAdapter.GetItemAtPosition(e.Position);
+
+					Intent intent = new Intent(this.Activity, typeof(NieuwsDetailActivity));
+					intent.PutExtra("title", item.Titel);
+					intent.PutExtra("content", item.Inhoud);
+					intent.PutExtra("date", item.Datum);
+					this.StartActivity(intent);
+				};
+			});
 		}
 	}
 }

@@ -6,6 +6,7 @@ using Android.Views;
 using Android.Widget;
 using Android.OS;
 
+using System.Threading;
 using System.Xml.Linq;
 
 namespace CyleZa
@@ -25,7 +26,7 @@ namespace CyleZa
 		public override void OnStart()
 		{
 			base.OnStart();
-			LoadData();
+			new Thread(LoadData).Start();
 		}
 
 		public void LoadData()
@@ -36,7 +37,8 @@ namespace CyleZa
 				doc = XDocument.Load("http://api.twitter.com/1/statuses/user_timeline.xml?screen_name=Voorbeeldkantoor");
 			}
 			catch (Exception ex) { }
-			if (doc == null)
+			Activity activity = this.Activity;
+			if (doc == null || activity == null)
 				return;
 			var statussen =
 				 (from l in doc.Descendants("status")
@@ -47,8 +49,11 @@ namespace CyleZa
 					 Image = l.Element("user").Element("profile_image_url").Value
 				 }).ToList();
 
-			ListView listview = View.FindViewById<ListView>(Resource.Id.listView1);
-			listview.Adapter = new TwitterListAdapter(this.Activity, statussen);
+			activity.RunOnUiThread(() =>
+			{
+				ListView listview = View.FindViewById<ListView>(Resource.Id.listView1);
+				listview.Adapter = new TwitterListAdapter(activity, statussen);
+			});
 		}
 	}
 }

@@ -59,15 +59,18 @@ namespace CyleZa
                 lblCreatedAt.Text = @"Voorbeeldkantoor - " + item.CreatedAt;
                 lblText.Text = item.Text;
 
-                //load image if it hasn't been loaded previously
-                if (image.Drawable == null)
+                //load image if it hasn't been loaded previously for this position
+                if (image.Drawable == null || (int)image.Tag != position)
                 {
+                    image.SetImageDrawable(null);
+                    image.Tag = position;
                     ThreadPool.QueueUserWorkItem(o =>
                     {
                         Bitmap bitmap = null;
                         try
                         {
-                            bitmap = BitmapFactory.DecodeStream(new Java.Net.URL(item.Image).OpenStream());
+                            using (var stream = new Java.Net.URL(item.Image).OpenStream())
+                                bitmap = BitmapFactory.DecodeStream(stream);
                         }
                         catch (Exception)
                         { 
@@ -75,7 +78,7 @@ namespace CyleZa
                         }
                         context.RunOnUiThread(() =>
                         {
-                            if(bitmap != null)
+                            if(bitmap != null && (int)image.Tag == position)
                             {
                                 image.SetImageDrawable(new BitmapDrawable(bitmap));
                             }

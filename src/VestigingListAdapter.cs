@@ -56,14 +56,17 @@ namespace CyleZa
                 ImageView image = view.FindViewById(Resource.Id.photo) as ImageView;
 
                 lblName.Text = item.Naam;
-                if (image.Drawable == null)
+                if (image.Drawable == null || (int)image.Tag != position)
                 {
+                    image.SetImageDrawable(null);
+                    image.Tag = position;
                     ThreadPool.QueueUserWorkItem(o =>
                     {
                         Bitmap bitmap = null;
                         try
                         {
-                            bitmap = BitmapFactory.DecodeStream(new Java.Net.URL(item.Foto).OpenStream());
+                            using (var stream = new Java.Net.URL(item.Foto).OpenStream())
+                                bitmap = BitmapFactory.DecodeStream(stream);
                         }
                         catch (Exception)
                         {
@@ -71,7 +74,7 @@ namespace CyleZa
                         }
                         context.RunOnUiThread(() =>
                         {
-                            if (bitmap != null)
+                            if (bitmap != null && (int)image.Tag == position)
                             {
                             image.SetImageDrawable(new BitmapDrawable(bitmap));
                             }

@@ -9,6 +9,7 @@ using Android.Webkit;
 using Android.Widget;
 using Android.OS;
 
+using System.Threading;
 using System.Xml.Linq;
 
 namespace CyleZa
@@ -16,6 +17,8 @@ namespace CyleZa
 	[Activity(Label = "VestigingenActivity")]
 	public class VestigingenActivity : Fragment
 	{
+		EventHandler<AdapterView.ItemClickEventArgs> itemClick;
+
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			base.OnCreateView(inflater, container, savedInstanceState);
@@ -28,7 +31,7 @@ namespace CyleZa
 		public override void OnStart()
 		{
 			base.OnStart();
-			LoadData();
+			new Thread(LoadData).Start();
 		}
 
 		public void LoadData()
@@ -39,7 +42,8 @@ namespace CyleZa
 				doc = XDocument.Load("http://www.evsavan.example/app_advocaten.aspx");
 			}
 			catch (Exception ex) { }
-			if (doc == null)
+			Activity activity = this.Activity;
+			if (doc == null || activity == null)
 				return;
 			var vestigingen =
 				 from l in doc.Descendants("vestiging")
@@ -72,22 +76,26 @@ namespace CyleZa
 				}
 			}
 
-			DataHelper.I.Vestigingen = lcVestigingen;
-
-			var listAdapter = new VestigingListAdapter(this.Activity, lcVestigingen);
-
-			ListView listview = View.FindViewById<ListView>(Resource.Id.listView1);;
-			listview.Adapter = listAdapter;
-			listview.TextFilterEnabled = true;
-
-			listview.ItemClick += (sender, e) =>
+			activity.RunOnUiThread(() =>
 			{
-				var selVestiging = listAdapter.GetItemAtPosition(e.Position);
+				DataHelper.I.Vestigingen = lcVestigingen;
 
-				Intent intent = new Intent(this.Activity, typeof(AdvocatenActivity));
-				intent.PutExtra("vestiging", selVestiging.Naam);
-				this.StartActivity(intent);
-			};
+				var listAdapter = new VestigingListAdapter(activity, lcVestigingen);
+
+				ListView listview = View.FindViewById<ListView>(Resource.Id.listView1);;
+				listview.Adapter = listAdapter;
+				listview.TextFilterEnabled = true;
+
+				listview.ItemClick -= itemClick;
+				listview.ItemClick += itemClick = (sender, e) =>
+				{
+					var selVestiging = listAdapter.GetItemAtPosition(e.Position);
+
+					Intent intent = new Intent(this.Activity, typeof(AdvocatenActivity));
+					intent.PutExtra("vestiging", selVestiging.Naam);
+					this.StartActivity(intent);
+				};
+			});
 		}
 	}
 }

@@ -63,21 +63,30 @@ namespace CyleZa
                 }
 
                 WebClient client = new WebClient();
+                var activity = this.Activity;
                 client.DownloadStringCompleted += (sender_, e_) =>
                 {
                     if (e_.Error != null)
                     {
-                        this.Activity.RunOnUiThread(() =>
+                        activity.RunOnUiThread(() =>
                         {
-                            Toast.MakeText(this.Activity, "Versturen van vraag is mislukt", ToastLength.Short).Show();
+                            Toast.MakeText(activity, "Versturen van vraag is mislukt", ToastLength.Short).Show();
                         });
 
                         return;
                     }
 
-                    this.Activity.RunOnUiThread(() =>
+                    activity.RunOnUiThread(() =>
                     {
-                        Toast.MakeText(this.Activity, "Uw vraag is succesvol verzonden", ToastLength.Short).Show();
+                        Toast.MakeText(activity, "Uw vraag is succesvol verzonden", ToastLength.Short).Show();
+
+                        txtNaam.Text = string.Empty;
+                        txtAdres.Text = string.Empty;
+                        txtPlaats.Text = string.Empty;
+                        txtMail.Text = string.Empty;
+                        txtTelefoon.Text = string.Empty;
+                        txtVraag.Text = string.Empty;
+                        txtWerkgever.Text = string.Empty;
                     });
                 };
 
@@ -113,14 +122,6 @@ namespace CyleZa
                                         "&vraag=" + Uri.EscapeDataString(txtVraag.Text ?? string.Empty));
 
                 client.DownloadStringAsync(uriVraag);
-
-                txtNaam.Text = string.Empty;
-                txtAdres.Text = string.Empty;
-                txtPlaats.Text = string.Empty;
-                txtMail.Text = string.Empty;
-                txtTelefoon.Text = string.Empty;
-                txtVraag.Text = string.Empty;
-                txtWerkgever.Text = string.Empty;
             };
 
             return view;

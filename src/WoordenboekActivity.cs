@@ -9,6 +9,7 @@ using Android.Widget;
 using Android.Text;
 using Android.Graphics;
 using Android.Content.PM;
+using System.Threading;
 using System.Xml.Linq;
 
 namespace CyleZa
@@ -32,7 +33,7 @@ namespace CyleZa
             SetContentView (Resource.Layout.WoordenboekOverview);
             RequestedOrientation = ScreenOrientation.Portrait;
 
-            LoadData();
+            new Thread(LoadData).Start();
         }
 
         public void LoadData()
@@ -46,8 +47,8 @@ namespace CyleZa
             catch (Exception ex)
             {
                 //if something goes wrong reading the external file, load the cached xml file
-                var fileStream = this.Assets.Open("woordenlijst.xml");
-                xmlDoc = XDocument.Load(fileStream);
+                using (var fileStream = this.Assets.Open("woordenlijst.xml"))
+                    xmlDoc = XDocument.Load(fileStream);
 
                 System.Console.WriteLine(ex.StackTrace);
             }
@@ -60,6 +61,7 @@ namespace CyleZa
                         };
 
             List<Woord> list = words.ToList();
+            list = list.OrderBy(m => m.Title).ToList();
 
             listAllWords = new List<Woord>();
             listAllWords.AddRange(list);
@@ -67,52 +69,53 @@ namespace CyleZa
             listSearchWords = new List<Woord>();
             listSearchWords.AddRange(listAllWords);
 
-            list = list.OrderBy(m => m.Title).ToList();
-            
-            var listAdapter = new WoordenboekListAdapter(this, listSearchWords);
-            var listview = FindViewById<ListView>(Resource.Id.listView);
-
-            listview.Adapter = listAdapter as IListAdapter;
-            listview.TextFilterEnabled = true;
-            listview.ItemClick += ((sender, e) =>
+            RunOnUiThread(() =>
             {
-                var item = listAdapter.GetItemAtPosition(e.Position);
+                var listAdapter = new WoordenboekListAdapter(this, listSearchWords);
+                var listview = FindViewById<ListView>(Resource.Id.listView);
 
-                Intent intent = new Intent(this, typeof(WoordDetailActivity));
-                intent.PutExtra("title", item.Title);
-                intent.PutExtra("content", item.Content);
-
-                this.StartActivity(intent);
-            });
-
-            EditText etSearch = FindViewById<EditText>(Resource.Id.etSearch);
-
-            etSearch.AfterTextChanged += (sender, e) =>
-            {
-                if (listSearchWords == null)
-                    return;
-
-                RunOnUiThread(() =>
+                listview.Adapter = listAdapter as IListAdapter;
+                listview.TextFilterEnabled = true;
+                listview.ItemClick += ((sender, e) =>
                 {
-                    string searchText = etSearch.Text;
+                    var item = listAdapter.GetItemAtPosition(e.Position);
 
-                    listSearchWords.Clear();
+                    Intent intent = new Intent(this, typeof(WoordDetailActivity));
+                    intent.PutExtra("title", item.Title);
+                    intent.PutExtra("content", item.Content);
 
-                    foreach (Woord w in listAllWords)
-                    {
-                        if (w.Title.ToLower().Contains(searchText.ToLower()))
-                        {
-                            listSearchWords.Add(w);
-                        }
-                        else if (w.Content.ToLower().Contains(searchText.ToLower()))
-                        {
-                            listSearchWords.Add(w);
-                        }
-                    }
-
-                    listAdapter.NotifyDataSetChanged();
+                    this.StartActivity(intent);
                 });
-            };
+
+                EditText etSearch = FindViewById<EditText>(Resource.Id.etSearch);
+
+                etSearch.AfterTextChanged += (sender, e) =>
+                {
+                    if (listSearchWords == null)
+                        return;
+
+                    RunOnUiThread(() =>
+                    {
+                        string searchText = etSearch.Text;
+
+                        listSearchWords.Clear();
+
+                        foreach (Woord w in listAllWords)
+                        {
+                            if (w.Title.ToLower().Contains(searchText.ToLower()))
+                            {
+                                listSearchWords.Add(w);
+                            }
+                            else if (w.Content.ToLower().Contains(searchText.ToLower()))
+                            {
+                                listSearchWords.Add(w);
+                            }
+                        }
+
+                        listAdapter.NotifyDataSetChanged();
+                    });
+                };
+            });
         }
 
         #endregion

@@ -24,6 +24,7 @@ namespace Android.App
     {
         string title;
         internal View ContentView;
+        internal Fragment Fragment;
 
         public Intent Intent { get; set; }
         public ScreenOrientation RequestedOrientation { get; set; }
@@ -86,6 +87,9 @@ namespace Android.App
         public int Commit()
         {
             var container = (ViewGroup)activity.FindViewById(containerId);
+            if (activity.Fragment != null)
+                activity.Fragment.Activity = null;   // the replaced fragment is detached
+            activity.Fragment = fragment;
             fragment.Activity = activity;
             fragment.View = fragment.OnCreateView(activity.LayoutInflater, container, null);
             container.Children.Clear();

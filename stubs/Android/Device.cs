@@ -113,7 +113,10 @@ namespace Android
             {
                 backStack.RemoveAt(backStack.Count - 1);
                 if (backStack.Count > 0)
+                {
+                    backStack[^1].Fragment?.OnStart();   // the activity below starts again, and its fragment with it
                     Show();
+                }
             }
         }
 

@@ -35,6 +35,7 @@ namespace Java.Lang
     {
         internal int Value;
         public static implicit operator Object(int value) => new Object { Value = value };
+        public static explicit operator int(Object value) => value.Value;
     }
 }
 

@@ -147,12 +147,15 @@ namespace Android.Widget
         public void NotifyDataSetChanged() => Changed?.Invoke();
     }
 
-    public class ItemClickEventArgs : EventArgs
+    public class AdapterView : ViewGroup
     {
-        public int Position { get; internal set; }
+        public class ItemClickEventArgs : EventArgs
+        {
+            public int Position { get; internal set; }
+        }
     }
 
-    public class ListView : ViewGroup
+    public class ListView : AdapterView
     {
         IListAdapter adapter;
         internal readonly List<View> Rows = new();

@@ -102,7 +102,7 @@ public class AppTests : IDisposable
     {
         Start();
         Device.Tap("btnWoordenboek");
-        Assert.Contains("  3: Transitievergoeding", Device.Show());
+        Wacht(Device.Show, "  3: Transitievergoeding");
         Device.Type("etSearch", "ARBEIDSOVEREENKOMST");
         Assert.EndsWith("listView: \n  0: Arbeidsovereenkomst\n  1: Ontslag op staande voet\n", Device.Show());
         Device.Type("etSearch", "");
@@ -117,7 +117,7 @@ public class AppTests : IDisposable
         StartServer();
         Start();
         Device.Tap("btnWoordenboek");
-        Assert.EndsWith("listView: \n  0: Concurrentiebeding\n  1: Kantonrechter\n", Device.Show());
+        Assert.EndsWith("listView: \n  0: Concurrentiebeding\n  1: Kantonrechter\n", Wacht(Device.Show, "Kantonrechter"));
     }
 
     static void VulVraagIn(string telefoon, string mail)
@@ -148,6 +148,7 @@ public class AppTests : IDisposable
         Device.Type("txtWerkgever", "Bakkerij Jansen");
         Device.Tap("btnVerstuur");
         Wacht(Geprint, "toast: Versturen van vraag is mislukt");
+        Assert.Contains("txtNaam: Piet de Boer\n", Device.Show());
     }
 
     [Fact]
@@ -170,8 +171,10 @@ public class AppTests : IDisposable
         VulVraagIn("0201234567", "piet@example.nl");
         Device.Tap("radWerkgever");
         Device.Tap("isKlant");
+        lock (Console.Out) Uitvoer.GetStringBuilder().Clear();
         Device.Tap("btnVerstuur");
-        Wacht(() => StandInServer.Received.Count.ToString(), "2");
+        Device.Tap("btnNieuws");   // left before the reply came
+        Wacht(Geprint, "toast: Uw vraag is succesvol verzonden");
         Assert.Equal(("Werkgever", "nee"), (StandInServer.Received[1]["type"], StandInServer.Received[1]["klant"]));
     }
 
@@ -214,6 +217,14 @@ public class AppTests : IDisposable
         Device.Pick("listView1", 0);
         Assert.Equal("== AdvocatenActivity: Amsterdam\nlistView1: \n  0: [no image] | mr. A. de Vries | Partner\n", Device.Show());
         Wacht(Device.Show, "  0: [image] | mr. A. de Vries");
+
+        // back on the main screen the offices load again; one tap still opens one office
+        DataHelper.I.Vestigingen = null;
+        Device.Back();
+        Wacht(() => (DataHelper.I.Vestigingen != null).ToString(), "True");
+        Device.Pick("listView1", 1);
+        Device.Back();
+        Assert.StartsWith("== MainActivity", Device.Show());
     }
 
     [Fact]
@@ -222,6 +233,7 @@ public class AppTests : IDisposable
         StartServer();
         Start();
         Device.Tap("btnVestigingen");
+        Wacht(Device.Show, "Rotterdam");
         Device.Pick("listView1", 0);
         Device.Pick("listView1", 0);
         Wacht(Device.Show, "imageView1: [image]\ntextView1: mr. A. de Vries\ntextView2: Partner\n");
@@ -238,7 +250,8 @@ public class AppTests : IDisposable
     public void NieuwsToontBerichtZonderAfbeelding()
     {
         StartServer();
-        Assert.Contains("listView1: \n  0: Nieuwe regels voor de proeftijd\n  1: Seminar ontslagrecht\n", Start());
+        Start();
+        Wacht(Device.Show, "listView1: \n  0: Nieuwe regels voor de proeftijd\n  1: Seminar ontslagrecht\n");
         Device.Pick("listView1", 0);
         Assert.Contains("<h2>Nieuwe regels voor de proeftijd</h2><b>Mon, 07 Dec 2026 09:00:00 +0100</b><br/><br/>"
             + "<p>Per 1 januari gelden nieuwe regels voor de proeftijd.</p></body>", Device.Show());
