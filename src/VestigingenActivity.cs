@@ -82,7 +82,7 @@ namespace CyleZa
 
 				var listAdapter = new VestigingListAdapter(activity, lcVestigingen);
 
-				ListView listview = View.FindViewById<ListView>(Resource.Id.listView1);;
+				ListView listview = View.FindViewById<ListView>(Resource.Id.listView1);
 				listview.Adapter = listAdapter;
 				listview.TextFilterEnabled = true;
 

@@ -60,8 +60,7 @@ namespace CyleZa
                             Content = l.Element("content").Value
                         };
 
-            List<Woord> list = words.ToList();
-            list = list.OrderBy(m => m.Title).ToList();
+            List<Woord> list = words.OrderBy(m => m.Title).ToList();
 
             listAllWords = new List<Woord>();
             listAllWords.AddRange(list);
@@ -74,7 +73,7 @@ namespace CyleZa
                 var listAdapter = new WoordenboekListAdapter(this, listSearchWords);
                 var listview = FindViewById<ListView>(Resource.Id.listView);
 
-                listview.Adapter = listAdapter as IListAdapter;
+                listview.Adapter = listAdapter;
                 listview.TextFilterEnabled = true;
                 listview.ItemClick += ((sender, e) =>
                 {
