@@ -43,7 +43,7 @@ namespace CyleZa
 					var callIntent = new Intent(Intent.ActionCall, Android.Net.Uri.Parse("tel:" + tel.Replace(" ", string.Empty).Replace("-", string.Empty)));
 					this.StartActivity(callIntent);
 				}
-				catch(Exception ex)
+				catch(Exception)
 				{
 					Toast.MakeText(this, "Bellen is niet gelukt", ToastLength.Short).Show();
 				}
@@ -61,7 +61,7 @@ namespace CyleZa
 					email.PutExtra(Android.Content.Intent.ExtraText, "");
 					this.StartActivity(email);
 				}
-				catch(Exception ex)
+				catch(Exception)
 				{
 					Toast.MakeText(this, "De app kan het E-mail scherm niet aanmaken. Is E-mail geconfigureerd?", ToastLength.Short).Show();
 				}
@@ -90,7 +90,7 @@ namespace CyleZa
 						using (var stream = new Java.Net.URL(img).OpenStream())
 							bitmap = BitmapFactory.DecodeStream(stream);
 					}
-					catch (Exception ex) { }
+					catch (Exception) { }
 					//Set imageview content in main thread
 					this.RunOnUiThread(() =>
 					{

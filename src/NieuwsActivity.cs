@@ -39,7 +39,7 @@ namespace CyleZa
 			{
 				doc = XDocument.Load("http://www.lawoffice.example/app_nieuws.aspx");
 			}
-			catch (Exception ex) { }
+			catch (Exception) { }
 			Activity activity = this.Activity;
 			if (doc == null || activity == null)
 				return;

@@ -36,7 +36,7 @@ namespace CyleZa
 			{
 				doc = XDocument.Load("http://api.twitter.com/1/statuses/user_timeline.xml?screen_name=Voorbeeldkantoor");
 			}
-			catch (Exception ex) { }
+			catch (Exception) { }
 			Activity activity = this.Activity;
 			if (doc == null || activity == null)
 				return;

@@ -41,7 +41,7 @@ namespace CyleZa
 			{
 				doc = XDocument.Load("http://www.evsavan.example/app_advocaten.aspx");
 			}
-			catch (Exception ex) { }
+			catch (Exception) { }
 			Activity activity = this.Activity;
 			if (doc == null || activity == null)
 				return;
